@@ -1,0 +1,1 @@
+<%@ Application Inherits="MVCsampleSQL.MvcApplication" Language="C#" %>
