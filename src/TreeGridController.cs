@@ -60,7 +60,7 @@ namespace MVCsampleSQL.Controllers
             string sqlExpression = "UPDATE GanttData1 SET TaskId=@TaskId, " +
                "TaskName=@TaskName,StartDate=@StartDate,EndDate=@EndDate,Duration=@Duration,Progress=@Progress,ParentId=@ParentId,Predecessor=@Predecessor,Cost=@Cost"
                + " WHERE TaskId = @Id";
-            SqlConnection cn = new SqlConnection((WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString)); // Use this for .mdf
+            using SqlConnection cn = new SqlConnection((WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString)); // Use this for .mdf
             cn.Open();
             using (SqlCommand cmd = new SqlCommand(sqlExpression, cn))
             {
@@ -108,7 +108,7 @@ namespace MVCsampleSQL.Controllers
             String sqlExpression = "INSERT INTO GanttData1 ([TaskName],[TaskId],[StartDate],[EndDate],[Duration],[Progress],[ParentId],[Predecessor],[Cost])" +
                 "VALUES(@TaskName,@TaskId,@StartDate,@EndDate,@Duration,@Progress,@ParentId,@Predecessor,@Cost)";
             connectionString = String.Format("Data Source=(LocalDB)\\v11.0;AttachDbFilename=" + Server.MapPath("App_Data") + "\\GanttDataSource.mdf;Integrated Security=True;Connect Timeout=30"); // Use this for .mdf
-            SqlConnection cn = new SqlConnection((WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString)); // Use this for .mdf
+            using SqlConnection cn = new SqlConnection((WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString)); // Use this for .mdf
             cn.Open();
             using (SqlCommand cmd = new SqlCommand(sqlExpression, cn))
             {
@@ -147,9 +147,9 @@ namespace MVCsampleSQL.Controllers
         {
             connectionString = String.Format("Data Source=(LocalDB)\\v11.0;AttachDbFilename=" + Server.MapPath("App_Data") + "\\GanttDatabase2008.mdf;Integrated Security=True;Connect Timeout=30"); // Use this for .mdf
             int id = Task.TaskId;
-            SqlConnection cn = new SqlConnection((WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString)); // Use this for .mdf
+            using SqlConnection cn = new SqlConnection((WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString)); // Use this for .mdf
             cn.Open();
-            SqlCommand cmd = new SqlCommand("delete from GanttData1 where TaskId = @Id", cn);
+            using SqlCommand cmd = new SqlCommand("delete from GanttData1 where TaskId = @Id", cn);
             cmd.Parameters.AddWithValue("@Id", id);
             // A delete that matches no row runs without error; child rows that name this task as
             // parent are left as they are.
