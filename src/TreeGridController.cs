@@ -54,7 +54,6 @@ namespace MVCsampleSQL.Controllers
             // opened.
             Task.Cost = int.Parse(Task.Progress) * 100;
             connectionString = String.Format("Data Source=(LocalDB)\\v11.0;AttachDbFilename=" + Server.MapPath("App_Data") + "\\GanttDataSource.mdf;Integrated Security=True;Connect Timeout=30"); // Use this for .mdf
-            int id = Task.TaskId;
             // TaskId is also set from the posted task, and @Id holds the same value, so the row is
             // matched and rewritten under its own id.
             string sqlExpression = "UPDATE GanttData1 SET TaskId=@TaskId, " +
@@ -71,7 +70,7 @@ namespace MVCsampleSQL.Controllers
                 cmd.Parameters.AddWithValue("@EndDate", Task.EndDate);
                 cmd.Parameters.AddWithValue("@Progress", Task.Progress);
                 cmd.Parameters.AddWithValue("@Cost", Task.Cost);
-                cmd.Parameters.AddWithValue("@Id", id);
+                cmd.Parameters.AddWithValue("@Id", Task.TaskId);
                 if (Task.ParentId == null)
                 {
                     // AddWithValue with a null value would send no value and the command would
@@ -137,7 +136,7 @@ namespace MVCsampleSQL.Controllers
                 }   
                 // The number of affected rows is not checked, so a failed match is not reported to
                 // the caller.
-                int number = cmd.ExecuteNonQuery();
+                cmd.ExecuteNonQuery();
             }
             cn.Close();            
         }
@@ -146,14 +145,13 @@ namespace MVCsampleSQL.Controllers
         public void Delete(TaskData Task)
         {
             connectionString = String.Format("Data Source=(LocalDB)\\v11.0;AttachDbFilename=" + Server.MapPath("App_Data") + "\\GanttDatabase2008.mdf;Integrated Security=True;Connect Timeout=30"); // Use this for .mdf
-            int id = Task.TaskId;
             using SqlConnection cn = new SqlConnection((WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString)); // Use this for .mdf
             cn.Open();
             using SqlCommand cmd = new SqlCommand("delete from GanttData1 where TaskId = @Id", cn);
-            cmd.Parameters.AddWithValue("@Id", id);
+            cmd.Parameters.AddWithValue("@Id", Task.TaskId);
             // A delete that matches no row runs without error; child rows that name this task as
             // parent are left as they are.
-            int number = cmd.ExecuteNonQuery();
+            cmd.ExecuteNonQuery();
             cn.Close();
         }
 
