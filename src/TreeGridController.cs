@@ -29,7 +29,7 @@ namespace MVCsampleSQL.Controllers
 
             // The connection is opened and closed explicitly, so an exception before Close leaves
             // it open.
-            SqlConnection cn = new SqlConnection((WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString)); // Use this for .mdf
+            SqlConnection cn = new SqlConnection(WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString); // Use this for .mdf
             cn.Open();
             SqlCommand cmd = new SqlCommand("SELECT * FROM GanttData1", cn);
             SqlDataReader RdrObj = cmd.ExecuteReader();
@@ -59,7 +59,7 @@ namespace MVCsampleSQL.Controllers
             string sqlExpression = "UPDATE GanttData1 SET TaskId=@TaskId, " +
                "TaskName=@TaskName,StartDate=@StartDate,EndDate=@EndDate,Duration=@Duration,Progress=@Progress,ParentId=@ParentId,Predecessor=@Predecessor,Cost=@Cost"
                + " WHERE TaskId = @Id";
-            using SqlConnection cn = new SqlConnection((WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString)); // Use this for .mdf
+            using SqlConnection cn = new SqlConnection(WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString); // Use this for .mdf
             cn.Open();
             using (SqlCommand cmd = new SqlCommand(sqlExpression, cn))
             {
@@ -107,7 +107,7 @@ namespace MVCsampleSQL.Controllers
             String sqlExpression = "INSERT INTO GanttData1 ([TaskName],[TaskId],[StartDate],[EndDate],[Duration],[Progress],[ParentId],[Predecessor],[Cost])" +
                 "VALUES(@TaskName,@TaskId,@StartDate,@EndDate,@Duration,@Progress,@ParentId,@Predecessor,@Cost)";
             connectionString = String.Format("Data Source=(LocalDB)\\v11.0;AttachDbFilename=" + Server.MapPath("App_Data") + "\\GanttDataSource.mdf;Integrated Security=True;Connect Timeout=30"); // Use this for .mdf
-            using SqlConnection cn = new SqlConnection((WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString)); // Use this for .mdf
+            using SqlConnection cn = new SqlConnection(WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString); // Use this for .mdf
             cn.Open();
             using (SqlCommand cmd = new SqlCommand(sqlExpression, cn))
             {
@@ -145,7 +145,7 @@ namespace MVCsampleSQL.Controllers
         public void Delete(TaskData Task)
         {
             connectionString = String.Format("Data Source=(LocalDB)\\v11.0;AttachDbFilename=" + Server.MapPath("App_Data") + "\\GanttDatabase2008.mdf;Integrated Security=True;Connect Timeout=30"); // Use this for .mdf
-            using SqlConnection cn = new SqlConnection((WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString)); // Use this for .mdf
+            using SqlConnection cn = new SqlConnection(WebConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString); // Use this for .mdf
             cn.Open();
             using SqlCommand cmd = new SqlCommand("delete from GanttData1 where TaskId = @Id", cn);
             cmd.Parameters.AddWithValue("@Id", Task.TaskId);
