@@ -7,8 +7,8 @@ namespace MVCsampleSQL.Models
 {
     public class Data
     {
-        // Turns the GanttData1 rows into tasks and returns the top-level ones (ParentId "0" or
-        // empty), each holding its child tasks to any depth.
+        // Turns the GanttData1 rows into tasks and returns the top-level ones (ParentId "0"),
+        // each holding its child tasks to any depth.
         public List<TaskData> GetParentTableRows(DataTable table)
         {
             List<TaskData> tasks = table.Rows.Cast<DataRow>().Select(row => new TaskData
@@ -23,7 +23,7 @@ namespace MVCsampleSQL.Models
                 Predecessor = row["Predecessor"].ToString(),
                 Cost = Convert.ToInt32(row["Cost"])
             }).ToList();
-            Func<TaskData, bool> topLevel = task => task.ParentId == "0" || task.ParentId == "";
+            Func<TaskData, bool> topLevel = task => task.ParentId == "0";
             foreach (TaskData task in tasks)
             {
                 task.Children = tasks.Where(child => !topLevel(child) && child.ParentId == task.TaskId.ToString()).ToList();
